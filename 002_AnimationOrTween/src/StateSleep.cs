@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class StateSleep : BasicState {
+
+    public enum EPhases {
+        PHASE_IN,
+        PHASE_OUT,
+        PHASE_IDLE
+    }
+
+    EPhases Phase;
+
+    public StateSleep(Zombie target, int id): base(target, id) {
+        this.Phase = EPhases.PHASE_IN;
+        target.animation.CrossFade("sleep_start");
+    }
+
+    public override int Update () {
+        switch (this.Phase) {
+            case EPhases.PHASE_IN:
+                // The clip is started on target.animation but the end is checked on the model's
+                // animation; both must refer to the same player.
+                if (!target.model.animation.isPlaying) {
+                    Phase = EPhases.PHASE_IDLE;
+                    target.animation.CrossFade("sleep_loop");
+                }
+                break;
+
+            case EPhases.PHASE_IDLE:
+                // Any held press wakes the character and stops the music before the wake-up clip
+                // plays.
+                if (Input.GetMouseButton(0)) {
+                    MusicController.Instance.StopPlaying();
+                    Phase = EPhases.PHASE_OUT;
+                    target.animation.CrossFade("sleep_end");
+                }
+                break;
+
+            case EPhases.PHASE_OUT:
+                if (!target.model.animation.isPlaying) {
+                    return 0;
+                }
+                break;
+        }
+        return id;
+    }
+
+}
