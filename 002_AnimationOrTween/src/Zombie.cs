@@ -281,6 +281,7 @@ public class Zombie : MonoBehaviour
             StopButton.SetActiveRecursively(true);
 
             MusicController.Instance.PlayRecording();
+            ChangeState(BasicState.ST_TALKING);
 		}
     }
 
@@ -297,6 +298,7 @@ public class Zombie : MonoBehaviour
 
     public void ChangeState(int stateId)
     {
+        if (!NonTrackedStates.Contains(stateId)) FlurryAndroid.logEvent(BasicState.ToString(stateId));
         // An id the factory returns null for falls back to state 0, so currentState stays
         // non-null.
         currentState = BasicState.CreateState(this, stateId);
