@@ -59,11 +59,6 @@ namespace UnityEngine
         {
             return a + (b - a) * Mathf.Clamp01(t);
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-        }
     }
 
     public struct Ray
