@@ -25,17 +25,17 @@ public static class Scene
         Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
         cam.transform.position = new Vector3(0f, 0f, -10f);
 
-        // The model is the character's own object, so target.animation and target.model.animation
-        // are one player.
+        // The clips play on the model, an object of its own; the character's object has no player.
         GameObject character = new GameObject("Zombie");
-        Animation animation = character.AddComponent<Animation>();
+        GameObject model = new GameObject("Model");
+        Animation animation = model.AddComponent<Animation>();
         foreach (string clip in Clips)
             animation.AddClip(new AnimationClip { name = clip, length = CLIP_SECONDS }, clip);
         foreach (string clip in LoopingClips)
             animation.AddClip(new AnimationClip { name = clip, loop = true }, clip);
         Zombie zombie = character.AddComponent<Zombie>();
         zombie.IronSkin = edition;
-        zombie.model = character.transform;
+        zombie.model = model.transform;
         zombie.Cam = cam;
         zombie.BonesRoot = new GameObject("Bones").transform;
         zombie.LeftBanner = At(cam, new GameObject("LeftBanner"), 80f, 750f).transform;

@@ -95,7 +95,7 @@ public class JobTests : SceneTest
         Launch();
         Do("press 240 300");
         Assert.Equal(BasicState.ST_RAGDOLL, State);
-        Assert.False(zombie.animation.enabled);
+        Assert.False(zombie.model.animation.enabled);
         Assert.True(zombie.RagdollCols[0].enabled);
         Assert.False(zombie.RagdollRBs[0].isKinematic);
         Assert.False(zombie.Tools[0].active || zombie.RagdollActivator.active);
@@ -112,7 +112,7 @@ public class JobTests : SceneTest
         Assert.Equal(BasicState.ST_RAGDOLL, State);
         Do("wait 0.2");
         AssertPlaying(BasicState.ST_IDLE, "idle");
-        Assert.True(zombie.animation.enabled && zombie.Tools[0].active && zombie.RagdollActivator.active);
+        Assert.True(zombie.model.animation.enabled && zombie.Tools[0].active && zombie.RagdollActivator.active);
         Assert.False(zombie.RagdollCols[0].enabled);
         Assert.True(zombie.RagdollRBs[0].isKinematic);
         Assert.Equal(0.253033f, zombie.BonesRoot.localPosition.y);

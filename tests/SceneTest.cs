@@ -52,6 +52,6 @@ public abstract class SceneTest : IDisposable
     protected void AssertPlaying(int state, string clip)
     {
         Assert.Equal(state, State);
-        Assert.True(zombie.animation.IsPlaying(clip), clip);
+        Assert.True(zombie.model.animation.IsPlaying(clip), clip);
     }
 }

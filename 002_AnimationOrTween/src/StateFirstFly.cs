@@ -7,6 +7,6 @@ public class StateFirstFly : BasicState
 {
 	public StateFirstFly(Zombie target, int id) : base(target, id) 
     {
-        target.animation.CrossFade("first_fly");
+        target.model.animation.CrossFade("first_fly");
     }
 }

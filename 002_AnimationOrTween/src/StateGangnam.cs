@@ -29,9 +29,9 @@ public class StateGangnam : BasicState
         {
             case EPhases.PHASE_IN :
                 // The loop starts only after the intro clip has finished playing.
-                if (!target.animation.isPlaying)
+                if (!target.model.animation.isPlaying)
                 {
-                    target.animation.CrossFade("gangnam_loop");
+                    target.model.animation.CrossFade("gangnam_loop");
                     Phase = EPhases.PHASE_LOOP;
                 }
                 break;

@@ -9,7 +9,7 @@ public class StateHarlem : BasicState
 	public StateHarlem(Zombie target, int id) : base(target, id) 
     {
         Harlem.Instance.Prepare();
-        target.animation.CrossFade("harlem");
+        target.model.animation.CrossFade("harlem");
         MusicController.Instance.PlayEffectByNameLooped("harlem_shake");
     }
 

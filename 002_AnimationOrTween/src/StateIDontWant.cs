@@ -7,6 +7,6 @@ public class StateIDontWant : BasicState
 {
 	public StateIDontWant(Zombie target, int id) : base(target, id) 
     {
-        target.animation.CrossFade("i_dont_want");
+        target.model.animation.CrossFade("i_dont_want");
     }
 }

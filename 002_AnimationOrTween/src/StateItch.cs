@@ -7,6 +7,6 @@ public class StateItch : BasicState
 {
 	public StateItch(Zombie target, int id) : base(target, id) 
     {
-        target.animation.CrossFade("itchi");
+        target.model.animation.CrossFade("itchi");
 	}
 }

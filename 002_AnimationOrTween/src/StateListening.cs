@@ -33,9 +33,9 @@ public class StateListening : BasicState
         {
             case EPhases.PHASE_IN :
                 // The loop clip starts only after the intro has finished playing.
-                if (!target.animation.isPlaying)
+                if (!target.model.animation.isPlaying)
                 {
-                    target.animation.CrossFade("hearing_loop");
+                    target.model.animation.CrossFade("hearing_loop");
                     Phase = EPhases.PHASE_LOOP;
                 }
                 break;
@@ -43,13 +43,13 @@ public class StateListening : BasicState
             case EPhases.PHASE_LOOP :
                 if (!MusicController.Instance.IsRecording)
                 {
-                    target.animation.CrossFade("hearing_end");
+                    target.model.animation.CrossFade("hearing_end");
                     Phase = EPhases.PHASE_OUT;
                 }
                 break;
 
             case EPhases.PHASE_OUT :
-                if (!target.animation.isPlaying)
+                if (!target.model.animation.isPlaying)
                 {
                     return BasicState.ST_IDLE;
                 }

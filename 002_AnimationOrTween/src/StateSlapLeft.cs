@@ -19,7 +19,7 @@ public class StateSlapLeft : BasicState {
             case EPhases.PHASE_SLAP:
                 // Waits for the slap clip to finish, then about one time in five plays "angry"
                 // before leaving.
-                if (!target.animation.isPlaying) {
+                if (!target.model.animation.isPlaying) {
                     if (Random.value < 0.2f) {
                         target.model.animation.CrossFade("angry");
                         Phase = EPhases.PHASE_ANGRY;
@@ -30,7 +30,7 @@ public class StateSlapLeft : BasicState {
                 }
                 break;
             case EPhases.PHASE_ANGRY:
-                if (!target.animation.isPlaying) {
+                if (!target.model.animation.isPlaying) {
                     return 0;
                 }
                 break;

@@ -19,7 +19,7 @@ public class StateSlapRight : BasicState {
             case EPhases.PHASE_SLAP:
                 // Mirrors the left slap: one roll when the clip ends, 0.2 chance of the angry
                 // phase.
-                if (!target.animation.isPlaying) {
+                if (!target.model.animation.isPlaying) {
                     if (Random.value < 0.2f) {
                         target.model.animation.CrossFade("angry");
                         Phase = EPhases.PHASE_ANGRY;
@@ -30,7 +30,7 @@ public class StateSlapRight : BasicState {
                 }
                 break;
             case EPhases.PHASE_ANGRY:
-                if (!target.animation.isPlaying) {
+                if (!target.model.animation.isPlaying) {
                     return 0;
                 }
                 break;

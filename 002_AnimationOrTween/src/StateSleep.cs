@@ -12,17 +12,15 @@ public class StateSleep : BasicState {
 
     public StateSleep(Zombie target, int id): base(target, id) {
         this.Phase = EPhases.PHASE_IN;
-        target.animation.CrossFade("sleep_start");
+        target.model.animation.CrossFade("sleep_start");
     }
 
     public override int Update () {
         switch (this.Phase) {
             case EPhases.PHASE_IN:
-                // The clip is started on target.animation but the end is checked on the model's
-                // animation; both must refer to the same player.
                 if (!target.model.animation.isPlaying) {
                     Phase = EPhases.PHASE_IDLE;
-                    target.animation.CrossFade("sleep_loop");
+                    target.model.animation.CrossFade("sleep_loop");
                 }
                 break;
 
@@ -32,7 +30,7 @@ public class StateSleep : BasicState {
                 if (Input.GetMouseButton(0)) {
                     MusicController.Instance.StopPlaying();
                     Phase = EPhases.PHASE_OUT;
-                    target.animation.CrossFade("sleep_end");
+                    target.model.animation.CrossFade("sleep_end");
                 }
                 break;
 
