@@ -85,6 +85,11 @@ public class PartTests : SceneTest
         Do("wait 1.1");
         Assert.False(source.isPlaying);
 
+        sounds.GameSounds.Add(new GameSound { Name = "silent", Loop = true });
+        sounds.PlayQueued("silent");
+        Do("wait 0.1");
+        Assert.False(source.isPlaying);
+
         UnityEngine.Random.InitState(0);
         sounds.PlayRandom("voice");
         Assert.True(source.isPlaying);

@@ -52,10 +52,10 @@ public class GameSound
         }
         else
         {
-            if (Loop)
+            if (Loop && Sounds.Count > 0)
             {
-                // A looping sound refills its queue from Sounds and starts again from the first
-                // clip.
+                // A looping sound with clips refills its queue from Sounds and starts again from
+                // the first clip.
                 Play(src);
                 return true;
             }
