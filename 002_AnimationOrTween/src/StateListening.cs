@@ -22,9 +22,9 @@ public class StateListening : BasicState
 
     public override int Update()
     {
-        // Checked before the switch, so once recording stops the state goes straight to idle and
-        // the loop and closing clip steps are never reached.
-        if (!MusicController.Instance.IsRecording)
+        // Recording that stops during the intro goes straight to idle; once the loop runs, the
+        // closing clip plays first.
+        if (Phase == EPhases.PHASE_IN && !MusicController.Instance.IsRecording)
         {
             return BasicState.ST_IDLE;
         }
