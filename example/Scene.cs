@@ -89,7 +89,7 @@ public static class Scene
         new GameObject("Taps").AddComponent<ChartboostTaps>();
 
         // Blank placeholder skins.
-        zombie.ModelMR = character.AddComponent<SkinnedMeshRenderer>();
+        zombie.ModelMR = model.AddComponent<SkinnedMeshRenderer>();
         zombie.ModelMR.sharedMaterial = new Material();
         zombie.ModelTextures = new Texture2D[3];
         for (int i = 0; i < zombie.ModelTextures.Length; i++)
