@@ -45,10 +45,10 @@ public class StateRagdoll : BasicState {
             timeToDeactivate -= Time.deltaTime;
             if (timeToDeactivate <= 0f) {
                 target.Tools.ForEach(p => p.SetActiveRecursively(true));
-                // Returning 0 hands control back; the tools are re-enabled first so they reappear
-                // with the recovered pose.
+                // Returning idle hands control back; the tools are re-enabled first so they
+                // reappear with the recovered pose.
                 target.Ragdoll();
-                return 0;
+                return BasicState.ST_IDLE;
             }
         }
 

@@ -24,14 +24,14 @@ public class StateSlapLeft : BasicState {
                         target.model.animation.CrossFade("angry");
                         Phase = EPhases.PHASE_ANGRY;
                     } else {
-                        // Returning 0 ends the state; any other result keeps this state's id.
-                        return 0;
+                        // Returning idle ends the state; any other result keeps this state's id.
+                        return BasicState.ST_IDLE;
                     }
                 }
                 break;
             case EPhases.PHASE_ANGRY:
                 if (!target.model.animation.isPlaying) {
-                    return 0;
+                    return BasicState.ST_IDLE;
                 }
                 break;
         }

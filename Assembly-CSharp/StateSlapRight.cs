@@ -25,13 +25,13 @@ public class StateSlapRight : BasicState {
                         Phase = EPhases.PHASE_ANGRY;
                     } else {
                         // Without the angry roll the state ends as soon as the slap clip stops.
-                        return 0;
+                        return BasicState.ST_IDLE;
                     }
                 }
                 break;
             case EPhases.PHASE_ANGRY:
                 if (!target.model.animation.isPlaying) {
-                    return 0;
+                    return BasicState.ST_IDLE;
                 }
                 break;
         }

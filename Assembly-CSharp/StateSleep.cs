@@ -36,7 +36,7 @@ public class StateSleep : BasicState {
 
             case EPhases.PHASE_OUT:
                 if (!target.model.animation.isPlaying) {
-                    return 0;
+                    return BasicState.ST_IDLE;
                 }
                 break;
         }

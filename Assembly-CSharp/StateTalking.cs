@@ -12,7 +12,7 @@ public class StateTalking : BasicState {
         if (!MusicController.Instance.Source.isPlaying) {
             Zombie.Instance.PlayButton.SetActiveRecursively(true);
             Zombie.Instance.StopButton.SetActiveRecursively(false);
-            return 0;
+            return BasicState.ST_IDLE;
         }
 
         return id;

@@ -52,7 +52,7 @@ public class Zombie : MonoBehaviour
 	// Оплата, анимки, левелы
 	private bool canPurchase;
 	public bool canDance = false;
-	public List<int> PaidStatesAndroid = new List<int> {7, 8, 10, 11};
+	public List<int> PaidStatesAndroid = new List<int> {BasicState.ST_DUCKHUNT, BasicState.ST_FIRSTFLY, 10, 11};
 	public List<ButtonController> LockedButtons;
 	
 	// Более верхняя строчка
@@ -69,7 +69,8 @@ public class Zombie : MonoBehaviour
 		}
 	}
 		
-	public List<int> NonTrackedStates = new List<int> {-1, 0, 2, 14, 15, 13, 12};
+	public List<int> NonTrackedStates = new List<int> {BasicState.ST_NONE, BasicState.ST_IDLE, BasicState.ST_ACTION,
+		BasicState.ST_SLAPLEFT, BasicState.ST_SLAPRIGHT, BasicState.ST_RAGDOLL, BasicState.ST_ITCH};
 	public List<GameObject> Tools = new List<GameObject>();
 	
 	// ОДИН НАШ
@@ -94,7 +95,7 @@ public class Zombie : MonoBehaviour
 	
     public bool CanRec()
     {
-        return currentState.id == 0;
+        return currentState.id == BasicState.ST_IDLE;
     }
 
     void Awake()
@@ -132,7 +133,7 @@ public class Zombie : MonoBehaviour
 
     void Start()
     {
-        currentState = BasicState.CreateState(this, 0);
+        currentState = BasicState.CreateState(this, BasicState.ST_IDLE);
 		
 		StopButton.SetActiveRecursively(false);
 		
@@ -249,11 +250,11 @@ public class Zombie : MonoBehaviour
     {
         if (state == true)
         {
-            // Recording starts only from state 0; otherwise the checkbox is unticked again so it
+            // Recording starts only from idle; otherwise the checkbox is unticked again so it
             // matches the real state.
-            if (currentState.id == 0)
+            if (currentState.id == BasicState.ST_IDLE)
             {
-                ChangeState(3);
+                ChangeState(BasicState.ST_LISTENING);
                 MusicController.Instance.StartRecording();
 				recorded = true;
             }
@@ -262,11 +263,11 @@ public class Zombie : MonoBehaviour
         }
         else
         {
-            if (currentState.id == 3)
+            if (currentState.id == BasicState.ST_LISTENING)
             {
                 MusicController.Instance.StopRecording();
 				
-                ChangeState(0);
+                ChangeState(BasicState.ST_IDLE);
             }
         }
     }
@@ -275,7 +276,7 @@ public class Zombie : MonoBehaviour
 
     public void Play()
     {
-        if (currentState.id == 0)
+        if (currentState.id == BasicState.ST_IDLE)
         {
             PlayButton.SetActiveRecursively(false);
             StopButton.SetActiveRecursively(true);
@@ -287,7 +288,7 @@ public class Zombie : MonoBehaviour
 
     public void StopPlay()
     {
-        if (currentState.id == 4)
+        if (currentState.id == BasicState.ST_TALKING)
         {
             PlayButton.SetActiveRecursively(true);
             StopButton.SetActiveRecursively(false);
@@ -299,11 +300,11 @@ public class Zombie : MonoBehaviour
     public void ChangeState(int stateId)
     {
         if (!NonTrackedStates.Contains(stateId)) FlurryAndroid.logEvent(BasicState.ToString(stateId));
-        // An id the factory returns null for falls back to state 0, so currentState stays
+        // An id the factory returns null for falls back to idle, so currentState stays
         // non-null.
         currentState = BasicState.CreateState(this, stateId);
         if (currentState == null)
-            currentState = BasicState.CreateState(this, 0);
+            currentState = BasicState.CreateState(this, BasicState.ST_IDLE);
     }
 
     public void ChangeTexture(int texID)
@@ -324,7 +325,7 @@ public class Zombie : MonoBehaviour
         // The activator stays hidden for as long as the ragdoll is on and comes back only in
         // DeactivateRagdoll.
         RagdollActivator.active = false;
-        ChangeState(13);
+        ChangeState(BasicState.ST_RAGDOLL);
         model.animation.enabled = false;
         RagdollCols.ForEach(p => p.enabled = true);
         RagdollRBs.ForEach(p =>
@@ -338,7 +339,7 @@ public class Zombie : MonoBehaviour
 
     public void DeactivateRagdoll()
     {
-        ChangeState(0);
+        ChangeState(BasicState.ST_IDLE);
         RagdollCols.ForEach(p => p.enabled = false);
         RagdollRBs.ForEach(p =>
         {
