@@ -53,9 +53,7 @@ public class StateIdle : BasicState
                 // the finger after the ragdoll switch.
                 if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit1, 10000.0f, Zombie.Instance.ZombieMask))
                 {
-                    Vector3 v = hit1.point;
-
-                    target.dummy.position = v;
+                    target.dummy.position = hit1.point;
                     target.dummy.GetComponent<SpringJoint>().connectedBody = hit1.rigidbody;
 
                     target.dummy.gameObject.SetActiveRecursively(true);

@@ -20,8 +20,7 @@ public class StateRagdoll : BasicState {
             // The press must land on the character's own collider mask; the joint then pulls that
             // rigidbody.
             if (Physics.Raycast(ray, out hit, 10000f, Zombie.Instance.ZombieMask)) {
-                Vector3 hitPoint = hit.point;
-                target.dummy.position = hitPoint;
+                target.dummy.position = hit.point;
                 target.dummy.GetComponent<SpringJoint>().connectedBody = hit.rigidbody;
                 target.dummy.gameObject.SetActiveRecursively(true);
                 target.isScrolling = true;
