@@ -42,7 +42,7 @@ public class Zombie : MonoBehaviour
 	public SkinnedMeshRenderer ModelMR;
 	public Texture2D[] ModelTextures;
 	
-	private bool rd = false;
+	private bool ragdollActive = false;
 	
 	public bool isScrolling = false;
 	
@@ -166,8 +166,8 @@ public class Zombie : MonoBehaviour
 		
 		// The reminder is set for 11:00 local time three days ahead, e.g. run at 20:30 on day 1
 		// gives day 4 at 11:00, about 62.5 hours away.
-		System.DateTime tomorrow = System.DateTime.Now.AddDays(3);
-		System.DateTime dt = new System.DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Day, 11, 0, 0);
+		System.DateTime inThreeDays = System.DateTime.Now.AddDays(3);
+		System.DateTime dt = new System.DateTime(inThreeDays.Year, inThreeDays.Month, inThreeDays.Day, 11, 0, 0);
 		
 		// The delay is counted from a second read of the clock, so it lands a few ticks short of
 		// the whole day span; the cast below truncates it to whole seconds.
@@ -230,9 +230,9 @@ public class Zombie : MonoBehaviour
 		FlurryAndroid.onEndSession();
 	}
 	
-	void OnApplicationPause(bool _state)
+	void OnApplicationPause(bool paused)
 	{
-		if (_state == true) // Ушли
+		if (paused == true) // Ушли
 		{
 			Chartboost.StopCB();
 			FlurryAndroid.onEndSession();
@@ -314,7 +314,7 @@ public class Zombie : MonoBehaviour
 
     public void Ragdoll()
     {
-        if (rd)
+        if (ragdollActive)
             DeactivateRagdoll();
         else
             ActivateRagdoll();
@@ -334,7 +334,7 @@ public class Zombie : MonoBehaviour
             p.isKinematic = false;
         });
 
-        rd = true;
+        ragdollActive = true;
     }
 
     public void DeactivateRagdoll()
@@ -351,7 +351,7 @@ public class Zombie : MonoBehaviour
         // wherever the physics dropped it, before animation takes over again.
         BonesRoot.localPosition = new Vector3(-0.02396787f, 0.253033f, -0.0105203f);
         model.animation.enabled = true;
-        rd = false;
+        ragdollActive = false;
 		
 		RagdollActivator.active = true;
     }
