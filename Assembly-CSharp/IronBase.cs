@@ -75,10 +75,9 @@ public class IronBlack : IronBase
     }
 
     /// <summary>
-    /// Hides the base member; it returns an IronBlack only when no other edition has created the
-    /// shared instance first.
+    /// Returns an IronBlack only when no other edition has created the shared instance first.
     /// </summary>
-    public static new IronBase Instance
+    public static IronBase Instance
     {
         get
         {
@@ -112,7 +111,7 @@ public class IronPatriot : IronBase
     /// Like the other editions, this returns whatever edition was created first, which need not be
     /// IronPatriot.
     /// </summary>
-    public static new IronBase Instance
+    public static IronBase Instance
     {
         get
         {
